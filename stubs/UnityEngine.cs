@@ -41,6 +41,7 @@ namespace UnityEngine
                 s.Call("Start");
             }
             foreach (var s in live.Where(s => s.gameObject.on)) s.Call("Update");
+            // Game time is a sum of frame steps: the tolerance keeps a wait from ending a frame late.
             foreach (var r in routines.ToList().Where(r => frames > r.frame && clock >= r.due - 1e-6)) r.Step();
             Input.down.Clear();
             if (pending != null) Load(pending);
