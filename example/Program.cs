@@ -149,7 +149,8 @@ public static class Host
         o.SetActive(!hidden.Contains(key.Split('[')[0]) || key is "slides/slide[0]" or "slides/text[0]");
         if (growing.Contains(key)) o.transform.localScale = new Vector3(0, 0, 0);
         if (places.TryGetValue(key, out var place)) o.transform.position = place;
-        if (key.Contains("audio")) o.AddComponent<AudioSource>().clip = new AudioClip { length = 3 };
+        // The first slide's track outlasts the first slide.
+        if (key.Contains("audio")) o.AddComponent<AudioSource>().clip = new AudioClip { length = key == "slides/audio_slide1" ? 5 : 3 };
         return o;
     }
 

@@ -71,10 +71,9 @@ public class progress_bar2 : MonoBehaviour, IDragHandler, IPointerDownHandler
     */
     public void SkiptoPercent (float pct)
     {
-        // Frame index is a fraction of the frame count, truncated; a pct of 1 gives frameCount,
-        // which is one past the last frame index.
+        // Frame index is a fraction of the frame count, truncated; a pct of 1 gives the last frame.
         float a = (float)videoplayer.frameCount*pct;
-        videoplayer.frame = (long)a;
+        videoplayer.frame = (long)Mathf.Min(a, videoplayer.frameCount - 1);
     }
 }
 /*
@@ -132,9 +131,8 @@ public class animation_start2 : MonoBehaviour
             jarvis_audio.GetComponent<AudioSource>().Play();
             jarvis_play_flag = false;
         }
-        // Exact float equality on time; the audio object is hidden only if time equals the clip
-        // length exactly on some frame.
-        if (jarvis_audio.GetComponent<AudioSource>().time == jarvis_audio.GetComponent<AudioSource>().clip.length)
+        // The audio object is hidden once playback time reaches the clip length.
+        if (jarvis_audio.GetComponent<AudioSource>().time >= jarvis_audio.GetComponent<AudioSource>().clip.length)
         {
             jarvis_audio.SetActive(false);
         }
@@ -664,7 +662,7 @@ public class animation_slides2 : MonoBehaviour
     {
         audio_slide1.GetComponent<AudioSource>().Pause();
         audio_slides.GetComponent<AudioSource>().Pause();
-        if (audio_slide1.GetComponent<AudioSource>().time == audio_slide1.GetComponent<AudioSource>().clip.length)
+        if (audio_slide1.GetComponent<AudioSource>().time >= audio_slide1.GetComponent<AudioSource>().clip.length)
         {
             audio_slide1.SetActive(false);
         }
@@ -717,7 +715,7 @@ public class animation_slides2 : MonoBehaviour
                    
                     audio_slide1_flag = false;
                 }
-                if (audio_slide1.GetComponent<AudioSource>().time == audio_slide1.GetComponent<AudioSource>().clip.length)
+                if (audio_slide1.GetComponent<AudioSource>().time >= audio_slide1.GetComponent<AudioSource>().clip.length)
                 {
                     audio_slide1.SetActive(false);
                 }
@@ -780,7 +778,6 @@ public class animation_slides2 : MonoBehaviour
         yield return new WaitForSeconds(sec);
         rotationleft = 360;
         rotationspeed = 50;
-        audio_slide1_flag = true;
         yield return new WaitForSeconds(sec-4f);
         // slide_count is read before it is incremented, so the new slide is slide[slide_count] and
         // the one being hidden is slide_count-1; the matching text is shown after the increment,
@@ -790,6 +787,7 @@ public class animation_slides2 : MonoBehaviour
         text[slide_count - 1].SetActive(false);
         Debug.Log("silde change" + slide_count);
         slide_count = slide_count +1;
+        audio_slide1_flag = true;
         yield return new WaitForSeconds(sec-4f);
         text[slide_count-1].SetActive(true);
     }
@@ -1033,6 +1031,7 @@ public class controller2 : MonoBehaviour
         animator_object4.SetActive(false);
         animator_control.SetActive(false);
         audio_obj.GetComponent<AudioSource>().Pause();
+        video_obj.GetComponent<VideoPlayer>().Play();
     }
     /*
      * This function handles the pause animation for only video content

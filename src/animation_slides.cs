@@ -41,7 +41,7 @@ public class animation_slides : MonoBehaviour
     {
         audio_slide1.GetComponent<AudioSource>().Pause();
         audio_slides.GetComponent<AudioSource>().Pause();
-        if (audio_slide1.GetComponent<AudioSource>().time == audio_slide1.GetComponent<AudioSource>().clip.length)
+        if (audio_slide1.GetComponent<AudioSource>().time >= audio_slide1.GetComponent<AudioSource>().clip.length)
         {
             audio_slide1.SetActive(false);
         }
@@ -77,8 +77,8 @@ public class animation_slides : MonoBehaviour
             {
                 if (audio_slide1_flag)
                 {
-                    // Slide 1 has its own track; later slides share audio_slides, and after the
-                    // last slide nothing more is started.
+                    // slide_count is the slide shown: slide 1 has its own track, slides 2 to 5
+                    // share audio_slides, and from the last slide on nothing more is started.
                     if (slide_count == 1 && audio_slide1.activeSelf)
                     {
                         audio_slide1.GetComponent<AudioSource>().Play();
@@ -89,7 +89,7 @@ public class animation_slides : MonoBehaviour
                     }
                     audio_slide1_flag = false;
                 }
-                if (audio_slide1.GetComponent<AudioSource>().time == audio_slide1.GetComponent<AudioSource>().clip.length)
+                if (audio_slide1.GetComponent<AudioSource>().time >= audio_slide1.GetComponent<AudioSource>().clip.length)
                 {
                     audio_slide1.SetActive(false);
                 }
@@ -147,7 +147,6 @@ public class animation_slides : MonoBehaviour
         yield return new WaitForSeconds(sec);
         rotationleft = 360f;
         rotationspeed = 50f;
-        audio_slide1_flag = true;
         yield return new WaitForSeconds(sec-2);
         // Shows the next slide and hides the current one; slide_count is the index of the next
         // slide until it is increased below.
@@ -156,6 +155,7 @@ public class animation_slides : MonoBehaviour
         text[slide_count - 1].SetActive(false);
         Debug.Log("silde change" + slide_count);
         slide_count++;
+        audio_slide1_flag = true;
         yield return new WaitForSeconds(sec - 2);
         // After the increase, slide_count - 1 is the slide just shown, so its caption appears with
         // it.

@@ -65,7 +65,7 @@ public class animation_start : MonoBehaviour
                 jarvis_play_flag = false;
             }
         }
-        if (jarvis_audio.GetComponent<AudioSource>().time == jarvis_audio.GetComponent<AudioSource>().clip.length)
+        if (jarvis_audio.GetComponent<AudioSource>().time >= jarvis_audio.GetComponent<AudioSource>().clip.length)
         {
             jarvis_audio.SetActive(false);
         }

@@ -140,6 +140,7 @@ public class controller : MonoBehaviour
         animator_object4.SetActive(false);
         animator_control.SetActive(false);
         audio_obj.GetComponent<AudioSource>().Pause();
+        video_obj.GetComponent<VideoPlayer>().Play();
     }
     public void pause_video()
     {

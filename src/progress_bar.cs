@@ -55,6 +55,6 @@ public class progress_bar : MonoBehaviour,IDragHandler,IPointerDownHandler
     {
         // For example, 0.5 of a 300-frame video gives frame 150.
         float newtime = videoplayer.frameCount * pct;
-        videoplayer.frame = (long) newtime;
+        videoplayer.frame = (long)Mathf.Min(newtime, videoplayer.frameCount - 1);
     }
 }

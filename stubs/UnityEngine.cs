@@ -235,6 +235,7 @@ namespace UnityEngine
 
     public static class Mathf
     {
+        public static float Min(float a, float b) => Math.Min(a, b);
         public static float InverseLerp(float a, float b, float value) => a != b ? Math.Clamp((value - a) / (b - a), 0f, 1f) : 0f;
     }
 
@@ -292,7 +293,8 @@ namespace UnityEngine
         internal override void Tick(float deltaTime)
         {
             if (!isPlaying || !gameObject.activeSelf) return;
-            time = Math.Min(time + deltaTime, clip.length);
+            // A clip ends between two frames, so time passes its length by part of a frame.
+            time += deltaTime;
             if (time < clip.length) return;
             isPlaying = false;
             Player.Log($"sound {gameObject.name} played through");
@@ -385,7 +387,7 @@ namespace UnityEngine.Video
 
         internal override void Tick(float deltaTime)
         {
-            if (isPlaying) position = Math.Min(position + deltaTime * frameRate, frameCount);
+            if (isPlaying) position = Math.Min(position + deltaTime * frameRate, frameCount - 1);
         }
     }
 }

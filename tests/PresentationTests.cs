@@ -66,15 +66,16 @@ public class PresentationTests
             "slides/logo shown", "slides/particle shown", "slides/slides shown", "slides/texts shown", "slides/audio_slide1 plays",
         }).Concat(Enumerable.Range(1, 5).SelectMany(i => new[]
         {
-            "slides/audio_slides plays", $"slides/slide[{i}] shown", $"slides/slide[{i - 1}] hidden", $"slides/text[{i - 1}] hidden",
-            $"log: silde change{i}", $"slides/text[{i}] shown",
+            $"slides/slide[{i}] shown", $"slides/slide[{i - 1}] hidden", $"slides/text[{i - 1}] hidden", $"log: silde change{i}",
+            // Slides 2 to 5 start the shared track, even while slide 1's own is still playing; the last starts none.
+            i < 5 ? "slides/audio_slides plays" : null, $"slides/text[{i}] shown",
         })).Concat(new[]
         {
             "slides/slides hidden", "slides/texts hidden", "ending/particle_small hidden", "ending/buildings shown",
             "ending/particle shown", "ending/caption shown", "ending/year shown", "ending/audio_end plays", "music hidden",
         });
         var output = Run($"find {card}", "wait 95");
-        InOrder(output, events.Select(e => e.StartsWith("log:") ? e
+        InOrder(output, events.Where(e => e != null).Select(e => e.StartsWith("log:") ? e
             : e.EndsWith("plays") ? $"sound card{card}/{e} from 0.00 s" : $"card{card}/{e}").ToArray());
     }
 
@@ -90,6 +91,7 @@ public class PresentationTests
             .Concat(new[] { $"{music} plays from 10.00 s", $"{video} plays from frame 300" }).ToArray());
         InOrder(output, $"{c} hidden", $"{music} paused at 60.00 s", $"{c} shown", $"{music} plays from 60.00 s", $"{c}/ending/year shown");
         Assert.Single(output, $"{c}/rings/circleExpand shown");
+        Assert.Single(output, l => l.StartsWith($"sound {c}/rings/jarvis_audio plays"));
     }
 
     [Theory, InlineData(1), InlineData(2)]
@@ -127,6 +129,6 @@ public class PresentationTests
             $"drag {card} 5000", $"press {card} resume_video", $"tap {card} 240");
         string c = "card" + card;
         InOrder(output, $"{c} video at frame 390 of 600, bar filled 0.650", $"{c} video at frame 0 of 600, bar filled 0.000",
-            $"{c} video at frame 600 of 600, bar filled 1.000", $"{c} video at frame 61 of 600, bar filled 0.102");
+            $"{c} video at frame 599 of 600, bar filled 0.998", $"{c} video at frame 61 of 600, bar filled 0.102");
     }
 }
