@@ -47,7 +47,6 @@ public class Animation_ending : MonoBehaviour
     }
     void Start()
     {
-        bool ending_trigger = animation_slides.ending_start;
     }
 
     // Update is called once per frame

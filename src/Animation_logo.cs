@@ -27,7 +27,6 @@ public class Animation_logo : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        bool trigger = animation_start.logo_start;
     }
 
     // Update is called once per frame
@@ -83,7 +82,7 @@ public class Animation_logo : MonoBehaviour
                     // The logo shrinks by one step past zero before it is hidden below.
                     if (logo.transform.localScale.x >= 0)
                     {
-                        logo.transform.localScale = logo.transform.localScale - new Vector3(scale, scale, scale); ;
+                        logo.transform.localScale = logo.transform.localScale - new Vector3(scale, scale, scale);
                         // The name starts rising as soon as the logo drops just under full size,
                         // so the two movements overlap.
                         if (logo.transform.localScale.x <= 0.99f)

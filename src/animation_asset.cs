@@ -48,7 +48,6 @@ public class animation_asset : MonoBehaviour
     }
     void Start()
     {
-        bool trigger = Animation_logo.asset_start;
     }
 
     // Update is called once per frame
@@ -58,7 +57,6 @@ public class animation_asset : MonoBehaviour
             float rspeed = rotationspeed * Time.deltaTime;
             float wire_step = speed * Time.deltaTime;
             float size = 50f * Time.deltaTime;
-            float wirestep = Time.deltaTime;
             float resize_step = 5f * Time.deltaTime;
             float resize_laser = 5f * Time.deltaTime;
             // Stays true until start_anim finishes, so every frame of the first sec-2 seconds

@@ -49,7 +49,6 @@ public class animation_slides : MonoBehaviour
     }
     void Start()
     {
-        bool start_trigger = animation_asset.slides_start;
     }
 
     // Update is called once per frame
