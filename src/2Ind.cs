@@ -72,8 +72,8 @@ public class progress_bar2 : MonoBehaviour, IDragHandler, IPointerDownHandler
     public void SkiptoPercent (float pct)
     {
         // Frame index is a fraction of the frame count, truncated; a pct of 1 gives the last frame.
-        float a = (float)videoplayer.frameCount*pct;
-        videoplayer.frame = (long)Mathf.Min(a, videoplayer.frameCount - 1);
+        float newframe = videoplayer.frameCount * pct;
+        videoplayer.frame = (long)Mathf.Min(newframe, videoplayer.frameCount - 1);
     }
 }
 /*
@@ -310,10 +310,10 @@ public class Animation_logo2 : MonoBehaviour
             {
                 small_globe_position.SetActive(true);
             }
-            float s = (speed * Time.deltaTime);
-            float _s1 = (0.5f * Time.deltaTime);
-            float rotation = (rotationspeed * Time.deltaTime);
-            float rotation2 = (rotationspeed2 * Time.deltaTime);
+            float step = speed * Time.deltaTime;
+            float scale = 0.5f * Time.deltaTime;
+            float rotation = rotationspeed * Time.deltaTime;
+            float rotation2 = rotationspeed2 * Time.deltaTime;
             /*
              * Using speed and movetowards function the globe is transformed to the target position
             */
@@ -344,7 +344,7 @@ public class Animation_logo2 : MonoBehaviour
                     StartCoroutine(LateCalllogofadeout());
                 }
             }
-            small_globe_position.transform.position = Vector3.MoveTowards(small_globe_position.transform.position, small_globe_target.transform.position, s);
+            small_globe_position.transform.position = Vector3.MoveTowards(small_globe_position.transform.position, small_globe_target.transform.position, step);
             // MoveTowards lands exactly on the target once the remaining distance is below the
             // step, so this equality becomes true and stays true while the target does not move.
             if (small_globe_position.transform.position == small_globe_target.transform.position)
@@ -353,14 +353,14 @@ public class Animation_logo2 : MonoBehaviour
                 {
                     if (logo.transform.localScale.x <= 1)
                     {
-                        logo.transform.localScale += new Vector3(_s1, _s1, _s1);
+                        logo.transform.localScale += new Vector3(scale, scale, scale);
                     }
                 }
                 if (logo_size_out == true)
                 {
                     if(logo.transform.localScale.x >= 0)
                     {
-                        logo.transform.localScale -= new Vector3(_s1, _s1, _s1);
+                        logo.transform.localScale -= new Vector3(scale, scale, scale);
                         // The name starts moving up as soon as the logo drops below 0.99 scale, so
                         // the move overlaps the logo's shrink.
                         if(logo.transform.localScale.x <= 0.99f)
@@ -375,7 +375,7 @@ public class Animation_logo2 : MonoBehaviour
                 }
                 if (name_move_up == true)
                 {
-                    lname.transform.position = Vector3.MoveTowards(lname.transform.position, lname_target.transform.position, s);
+                    lname.transform.position = Vector3.MoveTowards(lname.transform.position, lname_target.transform.position, step);
                 }
                 // Stays true once the name arrives, so LateCall_assetstart restarts every frame;
                 // the asset stage begins about 2*sec seconds after arrival.
@@ -387,7 +387,7 @@ public class Animation_logo2 : MonoBehaviour
                 {
                     if (lname.transform.localScale.x <= 0.7f)
                     {
-                        lname.transform.localScale += new Vector3(_s1, _s1, _s1);
+                        lname.transform.localScale += new Vector3(scale, scale, scale);
                     }
                 }
                 if (name_rotate_flag == true)
@@ -510,11 +510,11 @@ public class animation_asset2 : MonoBehaviour
     {
         if (Animation_logo2.asset_start == true)
         {
-            float rotation = (rotationspeed * Time.deltaTime);
-            float s = (speed * Time.deltaTime);
-            float _s = (50 * Time.deltaTime);
-            float _s1 = (5 * Time.deltaTime);
-            float _s2 = (5 * Time.deltaTime);
+            float rotation = rotationspeed * Time.deltaTime;
+            float step = speed * Time.deltaTime;
+            float size = 50 * Time.deltaTime;
+            float resize_step = 5 * Time.deltaTime;
+            float resize_laser = 5 * Time.deltaTime;
             if (asset_anim_start == true)
             {
                 StartCoroutine(start_anim());
@@ -529,10 +529,10 @@ public class animation_asset2 : MonoBehaviour
                     audio_tmt.GetComponent<AudioSource>().Play ();
                     audio_tmt_play_flag = false;
                 }
-                tmt.transform.position = Vector3.MoveTowards(tmt.transform.position, asset_target.transform.position, s);
+                tmt.transform.position = Vector3.MoveTowards(tmt.transform.position, asset_target.transform.position, step);
                 if (tmt.transform.localScale.x <= 50f)
                 {
-                    tmt.transform.localScale += new Vector3(_s, _s, _s);
+                    tmt.transform.localScale += new Vector3(size, size, size);
                 }
             }
             if (tmt.transform.position == asset_target.transform.position)
@@ -548,7 +548,7 @@ public class animation_asset2 : MonoBehaviour
             {
                 if (laser.transform.localScale.x <= 1.0f)
                 {
-                    laser.transform.localScale += new Vector3(_s2, _s2, _s2);
+                    laser.transform.localScale += new Vector3(resize_laser, resize_laser, resize_laser);
                 }
             }
             /*
@@ -577,7 +577,7 @@ public class animation_asset2 : MonoBehaviour
                 {
                     if (iron_break.transform.localScale.x <= 3f)
                     {
-                        iron_break.transform.localScale += new Vector3(_s1, _s1, _s1);
+                        iron_break.transform.localScale += new Vector3(resize_step, resize_step, resize_step);
                     }
                     // Descriptions appear one at a time: desc_flag stays false until start_desc
                     // has shown desc[index] and advanced index, so only one start_desc is pending
@@ -680,9 +680,9 @@ public class animation_slides2 : MonoBehaviour
             // rotationspeed grows by 150 deg/s every second, so the slides spin faster within each
             // turn; change_slide and start_ending set it back to 50.
             rotationspeed = rotationspeed + (150 * Time.deltaTime);
-            float _s1 = (10 * Time.deltaTime);
-            float _s2 = (1 * Time.deltaTime);
-            float rotation = (rotationspeed * Time.deltaTime);
+            float slides_scale = 10 * Time.deltaTime;
+            float scale = 1 * Time.deltaTime;
+            float rotation = rotationspeed * Time.deltaTime;
              /*
             * checking the animation is started or not
             */
@@ -694,7 +694,7 @@ public class animation_slides2 : MonoBehaviour
             {
                 if (logo.transform.localScale.x <= 0.5f)
                 {
-                    logo.transform.localScale += new Vector3(_s2, _s2, _s2);
+                    logo.transform.localScale += new Vector3(scale, scale, scale);
                 }
             }
             /*
@@ -754,7 +754,7 @@ public class animation_slides2 : MonoBehaviour
                 slides.transform.Rotate(0f, rotation, 0f);
                 if (slides.transform.localScale.x <= 1.5f)
                 {
-                    slides.transform.localScale += new Vector3(_s1, _s1, _s1);
+                    slides.transform.localScale += new Vector3(slides_scale, slides_scale, slides_scale);
                 }
             }
         }
@@ -845,11 +845,11 @@ public class Animation_ending2 : MonoBehaviour
     {
         if (animation_slides2.ending_start == true)
         {
-            float s = (speed * Time.deltaTime);
-            float _s = (0.5f * Time.deltaTime);
+            float step = speed * Time.deltaTime;
+            float scale = 0.5f * Time.deltaTime;
             // buildings grows 50 times slower than the caption and year, toward its much smaller
             // 0.015 cap.
-            float _b = (0.01f * Time.deltaTime);
+            float scale_b = 0.01f * Time.deltaTime;
             if (start_ending == true)
             {
                 StartCoroutine(LateCall());
@@ -862,18 +862,18 @@ public class Animation_ending2 : MonoBehaviour
                     audio_end.GetComponent<AudioSource>().Play();
                     audio_end_flag = false;
                 }
-                logo.transform.position = Vector3.MoveTowards(logo.transform.position, logo_target.transform.position, s);
+                logo.transform.position = Vector3.MoveTowards(logo.transform.position, logo_target.transform.position, step);
                 if (caption.transform.localScale.x <= 0.4f)
                 {
-                    caption.transform.localScale += new Vector3(_s, _s, _s);
+                    caption.transform.localScale += new Vector3(scale, scale, scale);
                 }
                 if (year.transform.localScale.x <= 1f)
                 {
-                    year.transform.localScale += new Vector3(_s, _s, _s);
+                    year.transform.localScale += new Vector3(scale, scale, scale);
                 }
                 if (buildings.transform.localScale.x <= 0.015f)
                 {
-                    buildings.transform.localScale += new Vector3(_b, _b, _b);
+                    buildings.transform.localScale += new Vector3(scale_b, scale_b, scale_b);
                 }
             }
         }

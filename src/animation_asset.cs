@@ -55,7 +55,7 @@ public class animation_asset : MonoBehaviour
     {
         if (Animation_logo.asset_start) {
             float rspeed = rotationspeed * Time.deltaTime;
-            float wire_step = speed * Time.deltaTime;
+            float step = speed * Time.deltaTime;
             float size = 50f * Time.deltaTime;
             float resize_step = 5f * Time.deltaTime;
             float resize_laser = 5f * Time.deltaTime;
@@ -72,7 +72,7 @@ public class animation_asset : MonoBehaviour
                     audio_tmt.GetComponent<AudioSource>().Play();
                     audio_tmt_play_flag = false;
                 }
-                tmt.transform.position = Vector3.MoveTowards(tmt.transform.position, asset_target.transform.position, wire_step);
+                tmt.transform.position = Vector3.MoveTowards(tmt.transform.position, asset_target.transform.position, step);
                 if (tmt.transform.localScale.x <= 50f)
                 {
                     tmt.transform.localScale = tmt.transform.localScale + new Vector3(size, size, size);

@@ -58,7 +58,7 @@ public class animation_slides : MonoBehaviour
             // The spin speeds up by 150 degrees per second each second, starting at -50, so the
             // first turn starts backwards; change_slide and start_ending reset it to 50.
             rotationspeed += 150f * Time.deltaTime;
-            float start_state = 10f * Time.deltaTime;
+            float slides_scale = 10f * Time.deltaTime;
             float scale = 1f * Time.deltaTime;
             float rspeed = rotationspeed * Time.deltaTime;
             if (slides_anim_start)
@@ -123,7 +123,7 @@ public class animation_slides : MonoBehaviour
 
                 if (slides.transform.localScale.x <= 1.5f)
                 {
-                    slides.transform.localScale = slides.transform.localScale + new Vector3(start_state, start_state, start_state);
+                    slides.transform.localScale = slides.transform.localScale + new Vector3(slides_scale, slides_scale, slides_scale);
                 }
             }
         }

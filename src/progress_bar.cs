@@ -54,7 +54,7 @@ public class progress_bar : MonoBehaviour,IDragHandler,IPointerDownHandler
     public void SkiptoPercent(float pct)
     {
         // For example, 0.5 of a 300-frame video gives frame 150.
-        float newtime = videoplayer.frameCount * pct;
-        videoplayer.frame = (long)Mathf.Min(newtime, videoplayer.frameCount - 1);
+        float newframe = videoplayer.frameCount * pct;
+        videoplayer.frame = (long)Mathf.Min(newframe, videoplayer.frameCount - 1);
     }
 }
